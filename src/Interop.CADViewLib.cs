@@ -106,6 +106,21 @@ namespace CADViewLib
         void ItemClick([In] TxToolButton ToolButton);
     }
 
+    [ComImport, CoClass(typeof(ToolBoxClass)), Guid("0E684B88-AEEF-4332-AC7A-28B483A824B1")]
+    public interface ToolBox : IToolBox, IToolBoxEvents_Event
+    {
+    }
+
+    [ComVisible(false)]
+    public interface IToolBoxEvents_Event
+    {
+    }
+
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    public interface IToolBoxEvents
+    {
+    }
+
     [Guid("369034C2-5580-487A-B833-4B2CB35B0B20")]
     public enum TAcadVersion
     {
