@@ -7,12 +7,12 @@ namespace CADViewLib
     [ComImport, Guid("79AFD297-CA6C-45E6-A119-B9C0A5EE48D3"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(TypeLibTypeFlags.FDispatchable)]
     public interface ITextEvents
     {
+        [DispId(201), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+        void OnDraw();
         /// <summary>
         /// X, Y and Z in OnBoxPointProc are inputs only; the handler cannot pass changed
         /// coordinates back.
         /// </summary>
-        [DispId(201), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
-        void OnDraw();
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
         [DispId(202)]
         void OnBoxPointProc([In] double X, [In] double Y, [In] double Z);
